@@ -40,7 +40,7 @@ namespace Car_Console
         }
         public double kalman_update(double angle_m){
             double y=angle_m-angle;
-            double s,inv_s;
+            double s;
             double[] K=new double[2];
             s=1;
             s*=P[0][0];
