@@ -42,12 +42,10 @@ namespace Car_Console
             double y=angle_m-angle;
             double s;
             double[] K=new double[2];
-            s=1;
-            s*=P[0][0];
+            s=P[0][0];
             // Innovation variance; stays at least R_angle while P[0][0] is non-negative, so the
             // divisions below are nonzero.
             s+=R_angle;
-            s*=1;
             //K=[P[0][0],P[1][0]]/s
             K[0]=P[0][0];
             K[0]/=s;
